@@ -31,7 +31,7 @@ namespace CancelALL
                     }
                     catch (SocketException E)
                     { 
-                        if(E.ErrorCode == 10060)
+                        if(E.SocketErrorCode == SocketError.TimedOut)
                         Console.WriteLine("Timeout");
                         else
                         Console.WriteLine("請開啟Smart API");
