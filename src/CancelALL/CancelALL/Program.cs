@@ -15,8 +15,8 @@ namespace CancelALL
             var endPoint = new IPEndPoint(ip, 5556);
             UdpClient client = new UdpClient();
             client.Client.ReceiveTimeout = 5000;
-            var notSend = false;
-            while (!notSend)
+            var sent = false;
+            while (!sent)
             {
                 try
                 {
@@ -36,7 +36,7 @@ namespace CancelALL
                         else
                         Console.WriteLine("請開啟Smart API");
                     }
-                    notSend = true;
+                    sent = true;
                
 
                 }
